@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class gg_anim : MonoBehaviour
+{
+	void  Start ()
+	{
+	}
+
+	public void  Update ()
+	{
+					
+	}
+	
+	/// <summary>
+	/// my_speed must be convertible to float; the same speed is applied to every animation state.
+	/// </summary>
+	public void  anim_speed ( object my_speed  )
+	{
+		AnimationState x;
+		var enumerator1 = animation.GetEnumerator();
+		while(enumerator1.MoveNext())
+		{
+			x = (AnimationState)enumerator1.Current;
+			x.speed = Convert.ToSingle(my_speed);
+		}
+	}
+
+	public void  OnCollisionEnter ( Collision collision  )
+	{
+	}
+
+	public void Main()
+	{
+	}
+}
