@@ -5,8 +5,8 @@ using System;
 #pragma warning disable 0414
 
 /// <summary>
-/// Spawns up to need_enemy* of three enemy types at random room points and opens wall4 and wall5
-/// once all spawned enemies are dead.
+/// Spawns up to need_enemy* of three enemy types at random room points and opens its walls (wall4
+/// and wall5) once all spawned enemies are dead.
 /// </summary>
 [Serializable]
 public class room3_controller1 : MonoBehaviour {
@@ -29,6 +29,8 @@ public class room3_controller1 : MonoBehaviour {
 	public int now_enemy2;
 	public int now_enemy3;
 	private Vector3 my_pos;
+	public string points = "room3_point";
+	public string[] walls = { "wall4", "wall5" };
 	public room3_controller1 () {
 		need_enemy1 = 10;
 	}
@@ -82,8 +84,8 @@ public class room3_controller1 : MonoBehaviour {
 			}
 			if (kill == 0) {
 				print ("ALL_KILLED");    
-				((wall)GameObject.Find ("wall4").GetComponent ("wall")).open = 1;
-				((wall)GameObject.Find ("wall5").GetComponent ("wall")).open = 1;
+				foreach (string my_wall in walls)
+					((wall)GameObject.Find (my_wall).GetComponent ("wall")).open = 1;
 				// Removing the controller stops further checks, so the walls are opened only once.
 				Destroy (gameObject);
 			}
@@ -94,10 +96,10 @@ public class room3_controller1 : MonoBehaviour {
 		// Random.value lies in [0,1], so Ceil gives 1 to 4. A roll of exactly 0 gives 0, hits no
 		// case, and returns the origin.
 		float temp = Mathf.Ceil (UnityEngine.Random.value * 4);
-		GameObject my_point1 = GameObject.Find ("room3_point1");
-		GameObject my_point2 = GameObject.Find ("room3_point2");
-		GameObject my_point3 = GameObject.Find ("room3_point3");
-		GameObject my_point4 = GameObject.Find ("room3_point4");
+		GameObject my_point1 = GameObject.Find (points + "1");
+		GameObject my_point2 = GameObject.Find (points + "2");
+		GameObject my_point3 = GameObject.Find (points + "3");
+		GameObject my_point4 = GameObject.Find (points + "4");
 		switch ((int)temp)
         {
 		case 1:

@@ -1,0 +1,4 @@
+[System.Serializable]
+public class zombie2_ai : zombie_test
+{
+}

@@ -1,0 +1,4 @@
+[System.Serializable]
+public class zombie3_ai : zombie_test
+{
+}
