@@ -64,6 +64,7 @@ namespace UnityEngine
 					behaviour.started = true;
 					behaviour.Call("Start", null);
 				}
+				// Each script's GUI starts with GUI.color white, as in Unity.
 				GUI.color = Color.white;
 				behaviour.Call(message, null);
 			}
