@@ -22,15 +22,19 @@ public class Logotypes : MonoBehaviour
 		
 	}
 	
+	WWW www;
+	WWW www2;
+	private bool ok;
+	
 	public void  Start ()
 	{
 		string adr = "file:///" + Application.dataPath + "/../fsdata/" + "logo_na.png";
-		// WWW is not awaited here, so the texture may still be a placeholder when first read.
-		var www = new WWW(adr);
+		// WWW is not awaited here, so the texture is a placeholder until OnGUI reads it again.
+		www = new WWW(adr);
 		tex = www.texture;
 		
 		string  adr2 = "file:///" + Application.dataPath + "/../fsdata/" + "logo_a.png";
-		var www2 = new WWW(adr2);
+		www2 = new WWW(adr2);
 		tex2 = www2.texture;
 	}
 	
@@ -39,6 +43,7 @@ public class Logotypes : MonoBehaviour
 	public void  OnGUI ()
 	{
 		const bool f = true;
+		if (!ok && www.isDone && www2.isDone) { tex = www.texture; tex2 = www2.texture; ok = true; }
 		// Drawing only starts once both textures are wider than 8 pixels, which skips the small
 		// placeholder shown before loading finishes.
 		if (((System.Single)(tex.width)) > 8 && ((System.Single)(tex2.width)) > 8) {

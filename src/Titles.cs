@@ -51,6 +51,8 @@ public class Titles : MonoBehaviour
 	{
 		const bool ee = true;
 		if ( www.isDone == ee && www2.isDone == ee) {
+			// Start read the textures before the files had loaded, so they are read again once here.
+			if (!ok) { lg1 = www.texture; lg2 = www2.texture; ok = true; }
 			
 		// First splash: fades in while time runs 0–10, holds for 10–20, fades out for 20–30. A
 		// texture 8 pixels wide or less skips straight to 31.

@@ -48,7 +48,7 @@ public class GameTests
 	public void SplashFadesInBothImagesThenLoadsTheMenu()
 	{
 		Player.Load("Splash");
-		var drawn = Play("5;gui;100;gui;300;gui;300");
+		var drawn = Play("6;gui;100;gui;300;gui;300");
 		Assert.Contains("splash2.jpg (0, 0, 1024, 768) alpha 0.025", drawn);
 		Assert.Contains("splash2.jpg (0, 0, 1024, 768) alpha 0.495", drawn);
 		Assert.Contains("splash1.jpg (0, 0, 1024, 768) alpha 0.505", drawn);

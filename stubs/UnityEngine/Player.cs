@@ -13,6 +13,7 @@ namespace UnityEngine
 		public static List<GameObject> scene = new List<GameObject>();
 		internal static List<GameObject> destroyed = new List<GameObject>();
 		internal static string level;
+		internal static int frames;
 		// Host side: builds the objects of the named scene.
 		public static Action<string> loader;
 		public static bool quit;
@@ -45,6 +46,7 @@ namespace UnityEngine
 			Input.keys.Clear();
 			Input.down.Clear();
 			Input.up.Clear();
+			frames++;
 			if (level != null)
 			{
 				var name = level;
@@ -143,22 +145,23 @@ namespace UnityEngine
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
-	// Reads a file:/// URL at once; where the file is missing or no image, the texture stays an
-	// 8 x 8 placeholder.
+	// Reads a file:/// URL; as in Unity it is done only from the next frame on, and until then, or
+	// where the file is missing or no image, the texture is an 8 x 8 placeholder.
 	public class WWW
 	{
-		public Texture2D texture;
-		public bool isDone = true;
+		readonly int frame = Player.frames;
+		readonly Texture2D placeholder, image;
+		public bool isDone => Player.frames > frame;
+		public Texture2D texture => isDone ? image : placeholder;
 
 		public WWW(string url)
 		{
 			var path = url.Substring("file://".Length);
-			texture = new Texture2D(8, 8) { name = Path.GetFileName(path) };
+			image = placeholder = new Texture2D(8, 8) { name = Path.GetFileName(path) };
 			try
 			{
-				var image = ImageResult.FromMemory(File.ReadAllBytes(path));
-				texture.width = image.Width;
-				texture.height = image.Height;
+				var read = ImageResult.FromMemory(File.ReadAllBytes(path));
+				image = new Texture2D(read.Width, read.Height) { name = placeholder.name };
 			}
 			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is InvalidOperationException) { }
 		}
