@@ -84,7 +84,8 @@ public class room4_controller1 : MonoBehaviour {
 			foreach (GameObject tmp_all3 in all_enemy3) {
 				kill++;
 			}
-			// Counts only zombie-tagged objects.
+			// Counts the zombie-tagged objects and the boss, which Start named "boss".
+			if (GameObject.Find ("boss") != null) kill++;
 			if (kill == 0) {
 				print ("ALL_KILLED");    
 				((wall)GameObject.Find ("wall4").GetComponent ("wall")).open = 1;

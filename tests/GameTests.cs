@@ -344,7 +344,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Room4BringsTheBossAndKeepsAtMostLimAliveOfAType()
+	public void Room4BringsTheBossKeepsAtMostLimAliveOfATypeAndOpensOnceTheBossIsDead()
 	{
 		Player.Load("NewScene");
 		var room = Get<room4_controller1>("room4_controller");
@@ -358,6 +358,12 @@ public class GameTests
 		Play("2");
 		Assert.Equal(1, Count("zombie1"));
 		Assert.Equal(2, room.now_enemy1);
+		Get<zombie_test>("zombie1").hp = Get<zombie2_ai>("zombie2").hp = Get<zombie3_ai>("zombie3").hp = 0;
+		Assert.DoesNotContain("ALL_KILLED", Play("2"));
+		Assert.Equal(0, Get<wall>("wall4").open);
+		Get<boss_ai>("boss").hp = 0;
+		Assert.Contains("ALL_KILLED", Play("2"));
+		Assert.Equal(1, Get<wall>("wall5").open);
 	}
 
 	[Fact]
