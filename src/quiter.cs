@@ -30,8 +30,9 @@ public class quiter : MonoBehaviour {
 	public System.Collections.IEnumerator PauseWaitResume (float pauseDelay) {
 		Time.timeScale = 0.0000001f;
 		// The wait uses scaled time. At scale 1e-7, pauseDelay × 1e-7 scaled seconds take
-		// pauseDelay real seconds. Nothing restores the scale afterwards.
+		// pauseDelay real seconds. Then the scale is set back to 1, as Space does.
 		yield return new WaitForSeconds(pauseDelay * Time.timeScale);
+		Time.timeScale = 1;
 	}
 
 	public void Main () {
