@@ -9,11 +9,9 @@ public class ColorChange : MonoBehaviour
 		// The color is set to black first so that the alpha below is applied over black: the
 		// result is black at 95% opacity.
 		this.renderer.material.color = Color.black;
-		const float a = .95f;
 		var color = this.renderer.material.color;
-		color.a = a;
-		Color newColor;
-		this.renderer.material.color = newColor = color;
+		color.a = .95f;
+		this.renderer.material.color = color;
 	}
 
 	public virtual void  Update ()

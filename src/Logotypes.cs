@@ -9,11 +9,9 @@ public class Logotypes : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-		const bool t = true;
-		
         // ee is set in OnGUI while the mouse is over the logo, so only a click released over the
         // logo opens the file.
-        if (Input.GetMouseButtonUp(0) && ee==t)
+        if (Input.GetMouseButtonUp(0) && ee)
         {
         	// Opens a URL file located beside the data folder, using the file scheme.
         	string adr = "file:///" + Application.dataPath + "/../" + "website.url";
@@ -42,11 +40,10 @@ public class Logotypes : MonoBehaviour
 	
 	public void  OnGUI ()
 	{
-		const bool f = true;
 		if (!ok && www.isDone && www2.isDone) { tex = www.texture; tex2 = www2.texture; ok = true; }
 		// Drawing only starts once both textures are wider than 8 pixels, which skips the small
 		// placeholder shown before loading finishes.
-		if (((System.Single)(tex.width)) > 8 && ((System.Single)(tex2.width)) > 8) {
+		if (tex.width > 8 && tex2.width > 8) {
 				
 			
 			Event e = Event.current;
@@ -69,7 +66,7 @@ public class Logotypes : MonoBehaviour
 					// The hover image is drawn over the normal one at the same corner, using its
 					// own size.
 					GUI.DrawTexture(new Rect(Screen.width-tex.width-50, Screen.height-50-tex.height, tex2.width, tex2.height), tex2);
-					ee = f;
+					ee = true;
 				} else {
 					ee = false;
 				}

@@ -29,8 +29,7 @@ public class MessileLauncher : MonoBehaviour
 
 	void  shot ( GameObject bullet )
 	{
-		GameObject inst_bullet;
-		inst_bullet = ((GameObject)Instantiate( bullet, transform.position, transform.rotation));
+		GameObject inst_bullet = (GameObject)Instantiate( bullet, transform.position, transform.rotation);
 		((Rigidbody)inst_bullet.GetComponent(typeof(Rigidbody))).velocity = transform.forward * speed;
 		// Whichever weapon is in hand plays its shot.
 		weapon_anim w1 = (weapon_anim)weapon.GetComponent("weapon_anim");

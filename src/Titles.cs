@@ -40,49 +40,42 @@ public class Titles : MonoBehaviour
 	
 	public void  FixedUpdate ()
 	{
-		
-		const bool esel = true;
 		// time only advances once both downloads are done, by 0.1 per physics step, so with the
 		// default step it moves about 5 units a second.
-		if ( www.isDone == esel && www2.isDone == esel) time+=0.1f;
+		if (www.isDone && www2.isDone) time+=0.1f;
 	}
 	
 	public void  OnGUI ()
 	{
-		const bool ee = true;
-		if ( www.isDone == ee && www2.isDone == ee) {
+		if (www.isDone && www2.isDone) {
 			// Start read the textures before the files had loaded, so they are read again once here.
 			if (!ok) { lg1 = www.texture; lg2 = www2.texture; ok = true; }
 			
 		// First splash: fades in while time runs 0–10, holds for 10–20, fades out for 20–30. A
 		// texture 8 pixels wide or less skips straight to 31.
-		if ((time > 0) && (time < 30)) if (((System.Single)(lg1.width)) > 8) {
+		if ((time > 0) && (time < 30)) if (lg1.width > 8) {
 			// Alpha changes per OnGUI call, and OnGUI can run several times a frame, so the fade
 			// speed depends on frame and event rate.
 			if ((time > 0) && (time < 10)) a1 += 0.005f;
 			if ((time > 20) && (time < 30)) a1 -= 0.005f;
 			
 			
-			var alp = a1;
 			var c = GUI.color;
-			c.a = alp;
-		    Color f;
-			GUI.color = f = c;
+			c.a = a1;
+			GUI.color = c;
 			
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), lg1, ScaleMode.ScaleToFit, true);
 		} else time = 31;
 		
 		// The second splash uses the same timing shifted by 30: in over 30–40, out over 50–60.
-		if ((time>30) && (time<60))  if (((System.Single)(lg2.width)) > 8) {
+		if ((time>30) && (time<60))  if (lg2.width > 8) {
 			if ((time>30) && (time<40)) a2 +=0.005f ;
 			if ((time>50) && (time<60)) a2 -=0.005f;
 			
 			
-			var alp2 = a2;
 			var c2 = GUI.color;
-			c2.a = alp2;
-		    Color f2;
-			GUI.color = f2 = c2;
+			c2.a = a2;
+			GUI.color = c2;
 			
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), lg2, ScaleMode.ScaleToFit, true);
 			

@@ -44,10 +44,8 @@ public class game_gui : MonoBehaviour
 		((MessileLauncher)cam.GetComponent("MessileLauncher")).rocket_ammo = 0;
 		if ((((MessileLauncher)cam.GetComponent("MessileLauncher")).plazm_ammo)<0) 
 		((MessileLauncher)cam.GetComponent("MessileLauncher")).plazm_ammo = 0;
-		float my_rocket;
-		my_rocket = ((MessileLauncher)cam.GetComponent("MessileLauncher")).rocket_ammo;
-		float my_plazm;
-		my_plazm = ((MessileLauncher)cam.GetComponent("MessileLauncher")).plazm_ammo;
+		float my_rocket = ((MessileLauncher)cam.GetComponent("MessileLauncher")).rocket_ammo;
+		float my_plazm = ((MessileLauncher)cam.GetComponent("MessileLauncher")).plazm_ammo;
 		GUI.Label( new Rect(0, Screen.height-160, 80, 252), panel_down );
 		// One bar segment is drawn for every 4.3 units, so 100 ammo gives 24 segments, each 7 px
 		// higher than the last.
@@ -64,8 +62,7 @@ public class game_gui : MonoBehaviour
 		GUI.Label( new Rect(0, Screen.height-160, 80, 252), panel_up );
 		
 		if (hp<0) hp=0;
-		int wid;
-		wid = Screen.width - 30;
+		int wid = Screen.width - 30;
 		GUI.Label( new Rect(wid-10, Screen.height-160, 80, 252), panel_down );
 		for(int i = 0; i < hp/4.3f; i++  )
 		{

@@ -18,16 +18,14 @@ public class lazer : MonoBehaviour
 		// Spawns one smoke puff every third frame; rel cycles 1, 2, 3 and then resets to 0.
 		if (rel==3) {
 			rel = 0;
-			GameObject inst_smoke;
-			inst_smoke = ((GameObject)Instantiate( smoke, transform.position, transform.rotation));
+			Instantiate( smoke, transform.position, transform.rotation);
 		}
 	}
 
 	public void  Start ()
 	{
 		cam = GameObject.FindGameObjectWithTag("MainCamera");
-		GameObject inst_sound;
-		inst_sound = ((GameObject)Instantiate( sound, transform.position, transform.rotation));
+		Instantiate( sound, transform.position, transform.rotation);
 	}
 
 	public void  OnCollisionEnter ( Collision collision  )
@@ -42,33 +40,28 @@ public class lazer : MonoBehaviour
 		Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
 		Rigidbody rb = (Rigidbody)(GetComponent(typeof(Rigidbody)));
 		rb.velocity = dir;
-		GameObject inst_exp;
-		inst_exp = ((GameObject)Instantiate( explosion, contact.point, rotation));
+		Instantiate( explosion, contact.point, rotation);
 		// Targets are matched by exact GameObject name, so a renamed or cloned zombie will take no
 		// damage.
 		if (collision.gameObject.name==("zombie1"))
 		{
-		zombie_test zom1;
-		zom1 = (zombie_test)collision.gameObject.GetComponent("zombie_test");
+		zombie_test zom1 = (zombie_test)collision.gameObject.GetComponent("zombie_test");
       	zom1.hp = zom1.hp-50;
 		}
 		if (collision.gameObject.name==("zombie2"))
 		{
-		zombie2_ai zom2;
-		zom2 = (zombie2_ai)collision.gameObject.GetComponent("zombie2_ai");
+		zombie2_ai zom2 = (zombie2_ai)collision.gameObject.GetComponent("zombie2_ai");
       	zom2.hp = zom2.hp-50;
 		}
 		if (collision.gameObject.name==("zombie3"))
 		{
-		zombie3_ai zom3;
-		zom3 = (zombie3_ai)collision.gameObject.GetComponent("zombie3_ai");
+		zombie3_ai zom3 = (zombie3_ai)collision.gameObject.GetComponent("zombie3_ai");
       	zom3.hp = zom3.hp-50;
 		}
 		// The boss takes 40 per hit while each zombie takes 50.
 		if (collision.gameObject.name==("boss"))
 		{
-		boss_ai bos;
-		bos = (boss_ai)collision.gameObject.GetComponent("boss_ai");
+		boss_ai bos = (boss_ai)collision.gameObject.GetComponent("boss_ai");
       	bos.hp = bos.hp-40;
 		}
 		// The bolt is destroyed on its first collision, so each bolt deals damage only once.

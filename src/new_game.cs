@@ -135,7 +135,6 @@ public class new_game : MonoBehaviour {
 	/// because clicks store only these exact volume values.
 	/// </summary>
 	public void Start () {
-		bool really = true;
 		if (AudioListener.volume == 0 && s0) en = true;
 		if (AudioListener.volume == 0.25f && s25) en = true;
 		if (AudioListener.volume == 0.5f && s50) en = true;
@@ -144,7 +143,7 @@ public class new_game : MonoBehaviour {
 		if (QualitySettings.currentLevel == QualityLevel.Good && good) en = true;
 		if (QualitySettings.currentLevel == QualityLevel.Fast && fast) en = true;
 		if (QualitySettings.currentLevel == QualityLevel.Fantastic && high) en = true;
-		if (full && Screen.fullScreen == really) en = true;
+		if (full && Screen.fullScreen) en = true;
         	// Frees the cursor so the menu can be clicked after gameplay.
         	Screen.lockCursor = false;
 	}

@@ -20,16 +20,14 @@ public class projectile : MonoBehaviour
 		// Spawns one smoke puff every third frame, as the bolt does.
 		if (rel==3) {
 			rel = 0;
-			GameObject inst_smoke;
-			inst_smoke = ((GameObject)Instantiate( smoke, transform.position, transform.rotation));
+			Instantiate( smoke, transform.position, transform.rotation);
 		}
 	}
 
 	public void  Start ()
 	{
 		cam = GameObject.FindGameObjectWithTag("MainCamera");
-		GameObject inst_sound;
-		inst_sound = ((GameObject)Instantiate( sound, transform.position, transform.rotation));
+		Instantiate( sound, transform.position, transform.rotation);
 	}
 
 	public void  OnCollisionEnter ( Collision collision  )
@@ -44,15 +42,13 @@ public class projectile : MonoBehaviour
 		one_exp++;
 		if (one_exp==1)
 		{
-		GameObject inst_exp;
-		inst_exp = ((GameObject)Instantiate( explosion, contact.point, rotation));
+		Instantiate( explosion, contact.point, rotation);
 		}
 		// Debug output only; nothing else happens for this name.
 		if (collision.gameObject.name==("rocket_item1")) print("dfdfdfdfd");
 		if (collision.gameObject.name==("zombie1"))
 		{
-		zombie_test zom1;
-		zom1 = (zombie_test)collision.gameObject.GetComponent("zombie_test");
+		zombie_test zom1 = (zombie_test)collision.gameObject.GetComponent("zombie_test");
       	// A rocket does 200 damage to a zombie but only 100 to the boss.
       	zom1.hp = zom1.hp-200;
 		// Sets phis on the zombie as well, so the zombie script can see that it was hit by a
@@ -63,8 +59,7 @@ public class projectile : MonoBehaviour
 		}
 		if (collision.gameObject.name==("zombie2"))
 		{
-		zombie2_ai zom2;
-		zom2 = (zombie2_ai)collision.gameObject.GetComponent("zombie2_ai");
+		zombie2_ai zom2 = (zombie2_ai)collision.gameObject.GetComponent("zombie2_ai");
       	zom2.hp = zom2.hp-200;
 		zom2.phis=1;
 		phis=1;
@@ -72,8 +67,7 @@ public class projectile : MonoBehaviour
 		}
 		if (collision.gameObject.name==("zombie3"))
 		{
-		zombie3_ai zom3;
-		zom3 = (zombie3_ai)collision.gameObject.GetComponent("zombie3_ai");
+		zombie3_ai zom3 = (zombie3_ai)collision.gameObject.GetComponent("zombie3_ai");
       	zom3.hp = zom3.hp-200;
 		zom3.phis=1;
 		phis=1;
@@ -81,8 +75,7 @@ public class projectile : MonoBehaviour
 		}
 		if (collision.gameObject.name==("boss"))
 		{
-		boss_ai bos;
-		bos = (boss_ai)collision.gameObject.GetComponent("boss_ai");
+		boss_ai bos = (boss_ai)collision.gameObject.GetComponent("boss_ai");
       	bos.hp = bos.hp-100;
 		}
 		Destroy(gameObject);
