@@ -30,12 +30,9 @@ public class weapon3_anim : MonoBehaviour
 
 	public void  anim_speed ( object my_speed  )
 	{
-		AnimationState x;
-		var enumerator1 = animation.GetEnumerator();
-		while(enumerator1.MoveNext())
+		foreach (AnimationState state in animation)
 		{
-			x = (AnimationState)enumerator1.Current;
-			x.speed = Convert.ToSingle(my_speed);
+			state.speed = Convert.ToSingle(my_speed);
 		}
 	}
 
