@@ -9,9 +9,9 @@ public class Logotypes : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-        // ee is set in OnGUI while the mouse is over the logo, so only a click released over the
-        // logo opens the file.
-        if (Input.GetMouseButtonUp(0) && ee)
+        // mouse_over is set in OnGUI while the mouse is over the logo, so only a click released
+        // over the logo opens the file.
+        if (Input.GetMouseButtonUp(0) && mouse_over)
         {
         	// Opens a URL file located beside the data folder, using the file scheme.
         	string adr = "file:///" + Application.dataPath + "/../" + "website.url";
@@ -36,7 +36,7 @@ public class Logotypes : MonoBehaviour
 		tex2 = www2.texture;
 	}
 	
-	private bool ee;
+	private bool mouse_over;
 	
 	public void  OnGUI ()
 	{
@@ -66,9 +66,9 @@ public class Logotypes : MonoBehaviour
 					// The hover image is drawn over the normal one at the same corner, using its
 					// own size.
 					GUI.DrawTexture(new Rect(Screen.width-tex.width-50, Screen.height-50-tex.height, tex2.width, tex2.height), tex2);
-					ee = true;
+					mouse_over = true;
 				} else {
-					ee = false;
+					mouse_over = false;
 				}
 	
 			

@@ -4,8 +4,8 @@ using UnityEngine;
 [System.Serializable]
 public class Titles : MonoBehaviour
 {
-	private Texture lg1;
-	private Texture lg2;
+	private Texture first_splash;
+	private Texture second_splash;
 	
 	private float time;
 	private float a1, a2;
@@ -30,11 +30,11 @@ public class Titles : MonoBehaviour
 		((WinAPI)GetComponent("WinAPI")).SetTitle("Cemetery warrior", Txt);
 		var adr = "file:///" + Application.dataPath + "/../fsdata/" + "splash2.jpg";
 		www = new WWW(adr);
-		if (www.texture!=null) lg1 = www.texture;
+		if (www.texture!=null) first_splash = www.texture;
 		
 		var adr2 = "file:///" + Application.dataPath + "/../fsdata/" + "splash1.jpg";
 		www2 = new WWW(adr2);
-		if (www2.texture!=null) lg2 = www2.texture;
+		if (www2.texture!=null) second_splash = www2.texture;
 		
 	}
 	
@@ -49,11 +49,11 @@ public class Titles : MonoBehaviour
 	{
 		if (www.isDone && www2.isDone) {
 			// Start read the textures before the files had loaded, so they are read again once here.
-			if (!ok) { lg1 = www.texture; lg2 = www2.texture; ok = true; }
+			if (!ok) { first_splash = www.texture; second_splash = www2.texture; ok = true; }
 			
 		// First splash: fades in while time runs 0–10, holds for 10–20, fades out for 20–30. A
 		// texture 8 pixels wide or less skips straight to 31.
-		if ((time > 0) && (time < 30)) if (lg1.width > 8) {
+		if ((time > 0) && (time < 30)) if (first_splash.width > 8) {
 			// Alpha changes per OnGUI call, and OnGUI can run several times a frame, so the fade
 			// speed depends on frame and event rate.
 			if ((time > 0) && (time < 10)) a1 += 0.005f;
@@ -64,11 +64,11 @@ public class Titles : MonoBehaviour
 			c.a = a1;
 			GUI.color = c;
 			
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), lg1, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), first_splash, ScaleMode.ScaleToFit, true);
 		} else time = 31;
 		
 		// The second splash uses the same timing shifted by 30: in over 30–40, out over 50–60.
-		if ((time>30) && (time<60))  if (lg2.width > 8) {
+		if ((time>30) && (time<60))  if (second_splash.width > 8) {
 			if ((time>30) && (time<40)) a2 +=0.005f ;
 			if ((time>50) && (time<60)) a2 -=0.005f;
 			
@@ -77,7 +77,7 @@ public class Titles : MonoBehaviour
 			c2.a = a2;
 			GUI.color = c2;
 			
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), lg2, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), second_splash, ScaleMode.ScaleToFit, true);
 			
 			} else time = 61;
 			

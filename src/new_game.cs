@@ -83,11 +83,11 @@ public class new_game : MonoBehaviour {
 			if (rus) {
 				// Only with rus set, Exit also opens a file next to the data folder and starts
 				// wgame.exe before quitting.
-				string exe_path = "file:///" + Application.dataPath + "/../" + "play.url";
-				Application.OpenURL (exe_path);
-				string exe_path2 = Application.dataPath + "/../fscommand/" + "wgame.exe";
+				string play_url = "file:///" + Application.dataPath + "/../" + "play.url";
+				Application.OpenURL (play_url);
+				string exe_path = Application.dataPath + "/../fscommand/" + "wgame.exe";
 				var proc = new System.Diagnostics.Process ();
-				proc.StartInfo.FileName = exe_path2;
+				proc.StartInfo.FileName = exe_path;
 				proc.Start ();
             	}
 			Application.Quit ();

@@ -131,7 +131,7 @@ public class room4_controller1 : MonoBehaviour {
 	public int total_enemy2 () {
 		int tmp = 0;
 		all_enemy2 = GameObject.FindGameObjectsWithTag ("zombie2");
-		foreach (GameObject tmp_all1 in all_enemy2) {
+		foreach (GameObject tmp_all2 in all_enemy2) {
 			tmp++;
 		}
 		return tmp;
@@ -140,7 +140,7 @@ public class room4_controller1 : MonoBehaviour {
 	public int total_enemy3 () {
 		int tmp = 0;
 		all_enemy3 = GameObject.FindGameObjectsWithTag ("zombie3");
-		foreach (GameObject tmp_all1 in all_enemy3) {
+		foreach (GameObject tmp_all3 in all_enemy3) {
 			tmp++;
 		}
 		return tmp;
