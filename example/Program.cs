@@ -1,4 +1,4 @@
-// The start: plays the Unity player's part. It loads the first scene, reads typed commands from
+// Plays the Unity player's part: it loads the first scene, reads typed commands from
 // standard input (a line each, see README.md), runs frames and prints what happens.
 using System;
 using System.IO;

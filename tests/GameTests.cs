@@ -1,5 +1,5 @@
-// One short test a job, each through the example's scenes and the stand-in's frame loop, fed typed
-// input as the example reads it; then the rules that those jobs rest on.
+// One short test for each thing the game does, each through the example's scenes and the stand-in's
+// frame loop, fed typed input as the example reads it; then the rules that those rest on.
 using System;
 using System.IO;
 using System.Linq;
